@@ -757,11 +757,15 @@ namespace RfidDemo
                 //0713-V1.0.3-2：将Tag Programmer和Restore页面的公共方法仅放在tag grid 页面
                 case 0x82:
                 case 0x83:
+                case 0x84:
+                case 0x85:
+                case 0x86:
                 case 0x87:
                 case 0x89:
                 case 0x8d:
                 case 0x8e:
                 case 0x91:
+                case 0x92:
                 case 0x94:
                 case 0x9f:
                 case 0xa0:
