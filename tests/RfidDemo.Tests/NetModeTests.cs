@@ -1,0 +1,66 @@
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RfidDemo.Tests
+{
+    public class NetModeTests
+    {
+        [Fact]
+        public void StartListenerListsEveryReaderThatAnswersTheSearch()
+        {
+            Ui.Run(() =>
+            {
+                using (Session s = new Session(Session.DevId + ",2.1.0,02:00:00:00:00:01", "200000000000002"))
+                {
+                    Ui.Click(s.Main, "serverActionBtn");
+                    Assert.True(Ui.WaitFor(() => s.Readers.Items.Count == 2));
+                    ListViewItem row = s.Readers.Items.Cast<ListViewItem>().Single(i => i.Text == Session.DevId);
+                    Assert.Equal("2.1.0", row.SubItems[1].Text);
+                    Assert.Equal("02:00:00:00:00:01", row.SubItems[2].Text);
+                    Assert.Equal("Stop Listener", Ui.Find<Button>(s.Main, "serverActionBtn").Text);
+
+                    Ui.Click(s.Main, "serverActionBtn");
+                    Assert.Empty(s.Readers.Items);
+                }
+            });
+        }
+
+        [Fact]
+        public void DoubleClickConnectsTheReaderAndMakesItTheControlledDevice()
+        {
+            Ui.Run(() =>
+            {
+                using (Session s = Session.Connected())
+                {
+                    Assert.Equal(Session.DevId, ControlDevice.devId);
+                    Assert.Equal(Session.DevId, Ui.Find<Label>(s.Main, "label_DevId").Text);
+                    Assert.Equal(s.Main.onlineTextColor, s.Readers.Items[0].BackColor);
+                }
+            });
+        }
+
+        [Fact]
+        public void AMalformedDatagramAddsNoRow()
+        {
+            Ui.Run(() =>
+            {
+                using (Session s = new Session())
+                {
+                    s.Sim.Dispose();
+                    Ui.Click(s.Main, "serverActionBtn");
+                    using (UdpClient udp = new UdpClient())
+                    {
+                        byte[] data = Encoding.UTF8.GetBytes("{\"devId\":1,\"msg\":\"not json\"}");
+                        udp.Send(data, data.Length, new IPEndPoint(IPAddress.Loopback, s.Main.localUdpPort));
+                    }
+                    Ui.Pump(1000);
+                    Assert.Empty(s.Readers.Items);
+                }
+            });
+        }
+    }
+}
