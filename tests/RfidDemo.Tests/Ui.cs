@@ -1,8 +1,8 @@
-using NetFrame.Net.TCP.Sock.Asynchronous;
 using ReaderSim;
 using RfidDemo.AssignUtils;
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
@@ -22,6 +22,9 @@ namespace RfidDemo.Tests
     {
         private static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
 
+        /// <summary>Title and message of every notice (NotifyForm) shown during the test.</summary>
+        public static readonly List<string> Notices = new List<string>();
+
         static Ui()
         {
             Thread thread = new Thread(() => { foreach (Action action in queue.GetConsumingEnumerable()) action(); }) { IsBackground = true };
@@ -35,10 +38,20 @@ namespace RfidDemo.Tests
             ManualResetEvent done = new ManualResetEvent(false);
             queue.Add(() =>
             {
+                Notices.Clear();
+                HashSet<Form> seen = new HashSet<Form>();
+                System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer { Interval = 50 };
+                watch.Tick += (s, e) =>
+                {
+                    foreach (NotifyForm notice in Application.OpenForms.OfType<NotifyForm>().Where(seen.Add).ToList())
+                        Notices.Add(string.Join(" ", notice.Controls[0].Controls.Cast<Control>().Select(c => c.Text)));
+                };
+                watch.Start();
                 try { body(); }
                 catch (Exception e) { error = e; }
                 finally
                 {
+                    watch.Dispose();
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
                     done.Set();
                 }
