@@ -28,15 +28,18 @@ namespace RfidDemo.UdpUtils
         /// </summary>
         public bool startUdp(int port)
         {
+            // Exclusive, so that a second program searching on this port is refused (Mono shares it otherwise).
+            UdpClient client = new UdpClient(AddressFamily.InterNetwork) { ExclusiveAddressUse = true, EnableBroadcast = true };
             try
             {
-                udpClient = new UdpClient(port) { EnableBroadcast = true };
+                client.Client.Bind(new IPEndPoint(IPAddress.Any, port));
             }
             catch (SocketException)
             {
+                client.Close();
                 return false;
             }
-            UdpClient client = udpClient;
+            udpClient = client;
             new Thread(() =>
             {
                 IPEndPoint remote = new IPEndPoint(IPAddress.Any, 0);

@@ -1,3 +1,4 @@
+using RfidDemo.UdpUtils;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -30,7 +31,7 @@ namespace RfidDemo.Tests
         }
 
         [Fact]
-        public void DoubleClickConnectsTheReaderAndMakesItTheControlledDevice()
+        public void DoubleClickConnectsTheReaderUntilItGoesOffline()
         {
             Ui.Run(() =>
             {
@@ -39,6 +40,28 @@ namespace RfidDemo.Tests
                     Assert.Equal(Session.DevId, ControlDevice.devId);
                     Assert.Equal(Session.DevId, Ui.Find<Label>(s.Main, "label_DevId").Text);
                     Assert.Equal(s.Main.onlineTextColor, s.Readers.Items[0].BackColor);
+
+                    s.Sim.Dispose();
+                    Assert.True(Ui.WaitFor(() => s.Readers.Items[0].SubItems[3].Text == "Offline"));
+                    Assert.Equal(System.Drawing.Color.Red, Ui.Find<Label>(s.Main, "label_DevId").ForeColor);
+                }
+            });
+        }
+
+        [Fact]
+        public void StartListenerIsRefusedWhileAnotherProgramSearchesOnTheSamePort()
+        {
+            Ui.Run(() =>
+            {
+                using (Session s = new Session())
+                {
+                    // A second copy of the program searches with its own UdpHandle on the same port.
+                    UdpHandle other = new UdpHandle();
+                    Assert.True(other.startUdp(s.Main.localUdpPort));
+                    using (Ui.AnswerMessageBoxOk()) Ui.Click(s.Main, "serverActionBtn");
+                    Assert.Equal("Start Listener", Ui.Find<Button>(s.Main, "serverActionBtn").Text);
+                    Assert.False(DemoConfig.isStartListen);
+                    other.stopUdp();
                 }
             });
         }

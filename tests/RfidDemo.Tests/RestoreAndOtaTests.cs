@@ -13,19 +13,6 @@ namespace RfidDemo.Tests
     {
         const string NoDevice = "Please connect the device and try again";
 
-        /// <summary>Until disposed, clicks OK on the message box (a Form with an "OK" button) that opens.</summary>
-        static Timer AnswerMessageBoxOk()
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Controls.OfType<Button>().Any(b => b.Text == "OK"));
-                if (box != null) box.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
-            };
-            timer.Start();
-            return timer;
-        }
-
         /// <summary>Sends a Get and returns its reply line (after the id), caught from the SDK event.</summary>
         static string Reply(Session s, Func<Reader, string> get, string prefix)
         {
@@ -57,7 +44,7 @@ namespace RfidDemo.Tests
 
                     Ui.WhileModal<RestoreSetForm>(() => s.Main.showRestoreSetForm(), form =>
                     {
-                        using (AnswerMessageBoxOk()) Ui.Click(form, "restoreBtn");
+                        using (Ui.AnswerMessageBoxOk()) Ui.Click(form, "restoreBtn");
                         Assert.True(Ui.WaitFor(() => Ui.Find<Label>(form, "label_State").Text == "Restore success"));
                         string steps = Ui.Find<Label>(form, "label_Steps").Text;
                         Assert.Contains("Work Mode restored", steps);
@@ -103,7 +90,7 @@ namespace RfidDemo.Tests
                 {
                     Ui.WhileModal<RestoreSetForm>(() => s.Main.showRestoreSetForm(), form =>
                     {
-                        using (AnswerMessageBoxOk()) Ui.Click(form, "restoreBtn");
+                        using (Ui.AnswerMessageBoxOk()) Ui.Click(form, "restoreBtn");
                         Ui.Pump(300);
                         Assert.Equal(NoDevice, Ui.Find<Label>(form, "label_State").Text);
                         Assert.Equal("", Ui.Find<Label>(form, "label_Steps").Text);
