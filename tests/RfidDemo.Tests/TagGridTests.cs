@@ -12,7 +12,7 @@ namespace RfidDemo.Tests
             Ui.Notices.Clear();
             Ui.Click(s.Main, "tagGridBtn");
             TagGridForm grid = s.Main.tagGridForm;
-            Assert.True(Ui.WaitFor(() => Ui.Notices.Count(n => n.StartsWith("SUCCESS Get")) == 5));
+            Assert.True(Ui.WaitFor(() => Ui.Notices.Count(n => n.StartsWith("SUCCESS Get")) == 5), string.Join("; ", Ui.Notices));
             return grid;
         }
 

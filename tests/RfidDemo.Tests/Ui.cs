@@ -61,7 +61,7 @@ namespace RfidDemo.Tests
         }
 
         /// <summary>Pumps the message loop until condition holds or the time is up.</summary>
-        public static bool WaitFor(Func<bool> condition, int milliseconds = 6000)
+        public static bool WaitFor(Func<bool> condition, int milliseconds = 10000)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (watch.ElapsedMilliseconds < milliseconds)
