@@ -21,7 +21,7 @@ namespace RfidDemo.SubForm
             InitializeComponent();
             cB_PortName.Items.AddRange(SerialPort.GetPortNames());
             if (cB_PortName.Items.Count > 0) cB_PortName.SelectedIndex = 0;
-            cB_BaudRate.Text = main.baudRate.ToString();
+            cB_BaudRate.Text = Convert.ToString(main.baudRate);
         }
 
         private void okBtn_Click(object sender, EventArgs e)
