@@ -73,7 +73,8 @@ namespace RfidDemo
             //取消线程中对界面安全调用
             Control.CheckForIllegalCrossThreadCalls = false;
             // With this flag off, background socket and UDP callbacks such as ShowData and
-            // recvDataHandle update controls directly without marshalling to the UI thread.
+            // recvDataHandle could update controls directly; those that change the reader list
+            // run on the UI thread through Invoke, so they never race its timers.
             Control.CheckForIllegalCrossThreadCalls = false;
 
             //注册菜单按钮
@@ -394,8 +395,11 @@ namespace RfidDemo
                     }
                     else
                     {
-                        // If the TCP server fails to start, a new IP and free port are picked so
-                        // the user's next attempt uses a fresh port.
+                        // If the TCP server fails to start, the search is stopped so its port is
+                        // free again, and a new IP and free port are picked so the user's next
+                        // attempt uses a fresh port.
+                        this.timer_Search.Enabled = false;
+                        udpHandle.stopUdp();
                         updateTcpServerConfig();
                         MessageBox.Show("The IP and port information has been updated. Please try again", "Prompt");
                     }
@@ -634,7 +638,7 @@ namespace RfidDemo
                 switch (result.msgType)
                 {
                     case "0000":
-                        updateReaders(totalData.devId, result.data.version, result.data.mac);
+                        this.Invoke(new Action(() => updateReaders(totalData.devId, result.data.version, result.data.mac)));
                         break;
                     default:
                         break;
@@ -821,7 +825,7 @@ namespace RfidDemo
             switch (cmd)
             {
                 case 0x04:
-                    GetAndroidVerRespond(result);
+                    this.Invoke(new Action(() => GetAndroidVerRespond(result)));
                     //workmode页面数据获取
                     if (workModeForm != null)
                     {
@@ -849,7 +853,7 @@ namespace RfidDemo
                     }
                     break;
                 case 0x07:
-                    GetIpConfigRespond(result);
+                    this.Invoke(new Action(() => GetIpConfigRespond(result)));
                     //workmode页面数据获取
                     if (workModeForm != null)
                     {
@@ -910,12 +914,15 @@ namespace RfidDemo
                 else
                 {
                     // In COM mode the single row at index 0 is the reader, so its id and version
-                    // are written there directly.
+                    // are written there directly, once that row has been added.
                     ControlDevice.devId = PrivateStringFormat.shortTolongNum(result[0]);
                     label_DevId.Text = ControlDevice.devId;
                     label_DevId.ForeColor = onlineTextColor;
-                    listView_Reader.Items[0].SubItems[0].Text = label_DevId.Text;
-                    listView_Reader.Items[0].SubItems[1].Text = $"V{result[5]}";
+                    if (listView_Reader.Items.Count > 0)
+                    {
+                        listView_Reader.Items[0].SubItems[0].Text = label_DevId.Text;
+                        listView_Reader.Items[0].SubItems[1].Text = $"V{result[5]}";
+                    }
 
                 }
             }

@@ -45,6 +45,7 @@ namespace RfidDemo.AssignUtils
 
                 // Show the form as a dialog (modal)
                 notifyForm.ShowDialog();
+                notifyForm.Dispose();
             }
         }
 

@@ -156,14 +156,15 @@ namespace RfidDemo.SubForm
             // Cleared so that a second 0x98 or 0x81 reply at index 1 cannot start the listing a
             // second time.
             getParamFirstFlag = false;
-            // Step 1 (ReaderName) is sent directly here, because the timer only sends when a reply
-            // has arrived or the timeout count is reached.
-            main.ReaderControllor.GetAmIpConfig(ControlDevice.reader);
 
             //操作初始化
             getParamIndex = 1;
             getParamRecvRespondFlag = false;
             getParamTimeOutNowCount = 0;
+
+            // Step 1 (ReaderName) is sent directly here, because the timer only sends when a reply
+            // has arrived or the timeout count is reached.
+            main.ReaderControllor.GetAmIpConfig(ControlDevice.reader);
 
             //重新加载定时器
             timerRunFlag = true;
@@ -193,9 +194,10 @@ namespace RfidDemo.SubForm
             bool sendCmdFlag = getSendCmdFlag();            
             if (sendCmdFlag)
             {//  可执行发送下一动作
-                // The counter restarts whenever a command is sent, so each attempt gets the full
-                // count of ticks.
+                // The counter and the reply flag restart whenever a command is sent, so each
+                // attempt waits for its reply or the full count of ticks.
                 getParamTimeOutNowCount = 0;                
+                getParamRecvRespondFlag = false;
                 // If a step times out, the index is not advanced, so the same case runs again and
                 // re-sends its command. Only increasParamIndex moves the sequence forward, and it
                 // is called from the reply handlers or, for step 6, from inside this switch.
@@ -618,13 +620,13 @@ namespace RfidDemo.SubForm
                     break;
                 case (byte)0x95:
                     // In this reply the status fields are hex strings. The timeouts are printed
-                    // only when status3 is 0x00 and status4 is 0x01.
+                    // only at step 22, when status3 is 0x00 and status4 is 0x01.
                     byte status3 = Convert.ToByte(result[2], 16);
                     byte status4 = Convert.ToByte(result[3], 16);
                     switch (status3)
                     {
                         case (byte)0x00:
-                            if (status4 == (byte)0x01)
+                            if (status4 == (byte)0x01 && getParamIndex == 22)
                             {
                                 appendReaderParamMessage("  ReadOutTime = " + result[4]);
                                 appendReaderParamMessage("  WriteOutTime = " + result[5]);
@@ -650,7 +652,8 @@ namespace RfidDemo.SubForm
         {
             byte cmdType = Convert.ToByte(result[2], 16);
             byte status = Convert.ToByte(result[3], 16);
-            if (status == (byte)0x80 && result[4] == "1")
+            // A failed Wi-Fi read is let through too: a reader without Wi-Fi answers that way.
+            if (status == (byte)0x80 && (result[4] == "1" || cmdType == (byte)0xA2))
             {
                 switch (cmdType)
                 {
@@ -900,9 +903,16 @@ namespace RfidDemo.SubForm
         /// <param name="e"></param>
         private void ReaderParamsForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // The timer is stopped first so no further command is sent while the window closes.
+            // The timer is stopped first so no further command is sent while the window closes,
+            // and the shared run flag is cleared so a reopened window starts idle.
             timer.Enabled = false;
+            timerRunFlag = false;
             formState = false;
+
+            // Restores the reader's reading state, even when loading is not finished. The
+            // preliminary step is then forgotten, so a reopened window restores only after its own.
+            startGetReaderParamsEndAction();
+            isLoadFinishPreParam = false;
 
             // Drops the reference the main window keeps to this form.
             main.readerParamsForm = null;
@@ -918,9 +928,6 @@ namespace RfidDemo.SubForm
         }
         private void TitleBar_CloseClicked(object sender, EventArgs e)
         {
-            // Restores the reader's reading state before closing, even when loading is not
-            // finished.
-            startGetReaderParamsEndAction();
             this.Close();
         }
 

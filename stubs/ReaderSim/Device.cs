@@ -183,7 +183,8 @@ namespace ReaderSim
             string sub = a[1].ToUpperInvariant();
             string[] v = c0[sub];
             r += "," + sub + "," + a[2];
-            if (a[2] == "80") return r + ",1," + string.Join(",", v);
+            // A reader with no Wi-Fi set answers the Wi-Fi read with failure.
+            if (a[2] == "80") return r + (sub == "A2" && v[0] == "" ? ",0" : ",1," + string.Join(",", v));
             if (a[2] != "81" || sub == "04") return null;
             string[] w = a.Skip(3).ToArray();
             if (sub == "A0") return r + St(w[0].StartsWith("http://") || w[0].StartsWith("https://"));

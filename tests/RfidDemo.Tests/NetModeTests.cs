@@ -67,6 +67,25 @@ namespace RfidDemo.Tests
         }
 
         [Fact]
+        public void AfterTheServerPortWasTakenTheNextStartListenerSucceeds()
+        {
+            Ui.Run(() =>
+            {
+                using (Session s = new Session())
+                {
+                    TcpListener taken = new TcpListener(IPAddress.Parse(DemoConfig.serverIp), DemoConfig.serverPort);
+                    taken.Start();
+                    using (Ui.AnswerMessageBoxOk()) Ui.Click(s.Main, "serverActionBtn");
+                    taken.Stop();
+                    Assert.False(DemoConfig.isStartListen);
+
+                    using (Ui.AnswerMessageBoxOk()) Ui.Click(s.Main, "serverActionBtn");
+                    Assert.True(DemoConfig.isStartListen);
+                }
+            });
+        }
+
+        [Fact]
         public void AMalformedDatagramAddsNoRow()
         {
             Ui.Run(() =>

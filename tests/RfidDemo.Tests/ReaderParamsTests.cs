@@ -1,8 +1,11 @@
 using OfficeOpenXml;
 using RfidDemo.SubForm;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -34,7 +37,7 @@ namespace RfidDemo.Tests
                         Assert.True(Ui.WaitFor(() => state.Text == "Reader Params load finish", 15000));
                         string text = Ui.Find<RichTextBox>(form, "rTB_ReaderParamMessage").Text;
                         foreach (string line in new[] { "ReaderName = RFID Reader", "ReaderDevId = " + Session.DevId, "WorkMode = MS Mode",
-                            "DHCP = On", "ReaderIP = 192.168.1.209", "Ant1Work = On", "Ant2Work = Off", "Ant4Power = 30", "RFArea = USA",
+                            "DHCP = On", "Wi-Fi Name = ", "ReaderIP = 192.168.1.209", "Ant1Work = On", "Ant2Work = Off", "Ant4Power = 30", "RFArea = USA",
                             "ReadOutTime = 1500", "EVTALIO>" })
                             Assert.Contains(line, text);
 
@@ -50,6 +53,87 @@ namespace RfidDemo.Tests
                 }
             });
             File.Delete(file);
+        }
+
+        [Fact]
+        public void EachStepWaitsForItsReplyAndAReopenedListStartsFromTheWorkModeQuery()
+        {
+            Ui.Run(() =>
+            {
+                using (Session s = new Session())
+                using (FakeReader reader = new FakeReader(s))
+                {
+                    // MS mode and not reading, and the reader name; the version query (step 2) is never answered.
+                    reader.Answer("C0,05,80", "C0,05,80,1,0,1,1");
+                    reader.Answer("C0,07,80", "C0,07,80,1,02:00:00:00:00:0F,192.168.1.9,255.255.255.0,192.168.1.1,8.8.8.8,Fake");
+                    OpenParameterList(s, form =>
+                    {
+                        Assert.True(Ui.WaitFor(() => reader.Count("C0,04,80") > 0));
+                        Ui.Pump(1000);
+                        // Sent again once the 5 ticks of the timeout pass, not at every tick.
+                        Assert.InRange(reader.Count("C0,04,80"), 2, 4);
+                    });
+
+                    // Closed while loading; opened again, nothing is asked before the work mode reply.
+                    reader.Answer("C0,05,80", null);
+                    int before = reader.Count("C0,07,80");
+                    OpenParameterList(s, form => Ui.Pump(1000));
+                    Assert.Equal(before, reader.Count("C0,07,80"));
+                }
+            });
+        }
+
+        /// <summary>
+        /// A reader played by the test over TCP and made the controlled device: it counts the
+        /// program's requests and answers only those it has been given an answer for.
+        /// </summary>
+        private class FakeReader : IDisposable
+        {
+            private const string Sid = "00000000000F";
+            private readonly TcpClient client;
+            private readonly List<string> requests = new List<string>();
+            private readonly Dictionary<string, string> answers = new Dictionary<string, string> { ["HB"] = "HB" };
+
+            public FakeReader(Session s)
+            {
+                s.Sim.Dispose();
+                Ui.Click(s.Main, "serverActionBtn");
+                client = new TcpClient(DemoConfig.serverIp, DemoConfig.serverPort);
+                StreamReader input = new StreamReader(client.GetStream());
+                StreamWriter output = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\n" };
+                output.WriteLine(Sid + ",HB");
+                new Thread(() =>
+                {
+                    try
+                    {
+                        for (string line; (line = input.ReadLine()) != null;)
+                            lock (requests)
+                            {
+                                requests.Add(line);
+                                if (answers.TryGetValue(line, out string answer) && answer != null) output.WriteLine(Sid + "," + answer);
+                            }
+                    }
+                    catch (Exception) { }
+                }) { IsBackground = true }.Start();
+                Assert.True(Ui.WaitFor(() => s.Main.ReaderControllor.GetClientInfos().Any(c => c.dev == Sid)));
+                ControlDevice.devId = "15";
+                ControlDevice.reader = s.Main.ReaderControllor.GetClientInfos().Single(c => c.dev == Sid);
+            }
+
+            public void Answer(string request, string reply)
+            {
+                lock (requests) answers[request] = reply;
+            }
+
+            public int Count(string request)
+            {
+                lock (requests) return requests.Count(r => r == request);
+            }
+
+            public void Dispose()
+            {
+                client.Close();
+            }
         }
 
         [Fact]

@@ -53,7 +53,7 @@ namespace RfidDemo.Tests
                     });
 
                     Assert.Equal("C0,05,80,1,0,1,1", Reply(s, x => x.GetAmWorkMode(ControlDevice.reader), "C0,05,80"));
-                    Assert.Equal("C0,A2,80,1,,", Reply(s, x => x.GetAmWifiConfig(ControlDevice.reader), "C0,A2,80"));
+                    Assert.Equal("C0,A2,80,0", Reply(s, x => x.GetAmWifiConfig(ControlDevice.reader), "C0,A2,80"));
                     Assert.Equal("8C,1,4,33,30,30,30,30", Reply(s, x => x.GetPower(ControlDevice.reader), "8C"));
                 }
             });
