@@ -43,7 +43,6 @@ namespace RfidDemo.SubForm
         public void initView()
         {
             Control.CheckForIllegalCrossThreadCalls = false;
-            Control.CheckForIllegalCrossThreadCalls = false;
 
             isMultingTags = main.isMultingTags;
 
@@ -249,20 +248,20 @@ namespace RfidDemo.SubForm
                         //ReadBuzzer                        
                         switch (readBuzzerState)
                         {
-                            case (byte)0x00:
+                            case 0x00:
                                 appendReaderParamMessage("  ReadBuzzer = Off");
                                 break;
-                            case (byte)0x01:
+                            case 0x01:
                                 appendReaderParamMessage("  ReadBuzzer = On");
                                 break;
                         }
                         //WriteBuzzer                        
                         switch (writeBuzzerState)
                         {
-                            case (byte)0x00:
+                            case 0x00:
                                 appendReaderParamMessage("  WriteBuzzer = Off");
                                 break;
-                            case (byte)0x01:
+                            case 0x01:
                                 appendReaderParamMessage("  WriteBuzzer = On");
                                 break;
                         }
@@ -382,7 +381,7 @@ namespace RfidDemo.SubForm
             {
                 //  获取完参数校验设备状态
                 if (isAutoMode) {
-                    main.ReaderControllor.SetAmWorkMode(ControlDevice.reader, (byte)0x01, readBuzzerState, writeBuzzerState);
+                    main.ReaderControllor.SetAmWorkMode(ControlDevice.reader, 0x01, readBuzzerState, writeBuzzerState);
                 }
                 else
                 {
@@ -419,14 +418,14 @@ namespace RfidDemo.SubForm
         /// </summary>
         public void rfidDataAnalysis(byte cmdType, String[] result)
         {
-            int aIndex = 2;
+            int dataLocation = 2;
 
             switch (cmdType)
             {               
                 // Reply to the stop-reading command sent in the preliminary step. It starts the
                 // listing only at index 1 while the first flag is still set, which means only
                 // once.
-                case (byte)0x98:
+                case 0x98:
                     log("停止读卡完毕 getParamIndex="+getParamIndex+",getParamFirstFlag="+getParamFirstFlag);
                     if(getParamIndex==1 && getParamFirstFlag)
                     {
@@ -434,8 +433,8 @@ namespace RfidDemo.SubForm
                         startGetReaderParams();
                     }
                     break;
-                case (byte)0x8A:
-                case (byte)0x8B:
+                case 0x8A:
+                case 0x8B:
                     // 0x8A and 0x8B share one handler, and getParamIndex decides whether the reply
                     // is read as the firmware version or the hardware version.
                     if (result[2].Equals("1"))
@@ -456,17 +455,17 @@ namespace RfidDemo.SubForm
                         }
                     }
                     break;
-                case (byte)0x90:
+                case Command.GetWorkAnt:
                     if (result[2].Equals("1"))
                     {
-                        aIndex = 3;
+                        dataLocation = 3;
                         if (getParamIndex == 14)
                         {
                             int data = 0;
                             // The working antennas arrive as a bit mask, with bit 0 for antenna 1
                             // up to bit 3 for antenna 4. For example, 5 (binary 0101) turns on
                             // Ant1 and Ant3.
-                            byte workAnt = Byte.Parse(result[aIndex + 1]);
+                            byte workAnt = Byte.Parse(result[dataLocation + 1]);
                             data = workAnt & 0x0001;
                             if (data != 0) appendReaderParamMessage("  Ant1Work = On");
                             else appendReaderParamMessage("  Ant1Work = Off");
@@ -483,23 +482,23 @@ namespace RfidDemo.SubForm
                         }
                     }
                     break;
-                case (byte)0x8C:
-                    aIndex = 2;
+                case Command.GetPower:
+                    dataLocation = 2;
                     if (result[2].Equals("1"))
                     {
                         if (getParamIndex == 15)
                         {
                             //Power
-                            appendReaderParamMessage("  Ant1Power = " + result[aIndex + 3]);
-                            appendReaderParamMessage("  Ant2Power = " + result[aIndex + 4]);
-                            appendReaderParamMessage("  Ant3Power = " + result[aIndex + 5]);
-                            appendReaderParamMessage("  Ant4Power = " + result[aIndex + 6]);
+                            appendReaderParamMessage("  Ant1Power = " + result[dataLocation + 3]);
+                            appendReaderParamMessage("  Ant2Power = " + result[dataLocation + 4]);
+                            appendReaderParamMessage("  Ant3Power = " + result[dataLocation + 5]);
+                            appendReaderParamMessage("  Ant4Power = " + result[dataLocation + 6]);
                             increasParamIndex();
                         }
                     }
                     break;
-                case (byte)0xA0:
-                    aIndex = 2;
+                case Command.GetWorkTime:
+                    dataLocation = 2;
                     if (result[2].Equals("1"))
                     {
                         if (getParamIndex == 16)
@@ -514,7 +513,7 @@ namespace RfidDemo.SubForm
                         }
                     }
                     break;
-                case (byte)0xE3:
+                case Command.GetEpcAndTid:
                     if (result[2].Equals("1"))
                     {
                         if (getParamIndex == 17)
@@ -526,24 +525,22 @@ namespace RfidDemo.SubForm
                         }
                     }
                     break;
-                case (byte)0x91:
+                case Command.GetRfArea:
                     if (result[2].Equals("1"))
                     {
                         if (getParamIndex == 18)
                         {
                             //Band
-                            byte bandStyle = byte.Parse(result[3]);
-                            int bandFlag = bandStyle;
                             // An unknown area code prints no line, but the step still advances.
-                            switch ((int)bandFlag)
+                            switch (byte.Parse(result[3]))
                             {
-                                case (int)2:
+                                case 2:
                                     appendReaderParamMessage("  RFArea = China2");
                                     break;                                
-                                case (int)3:
+                                case 3:
                                     appendReaderParamMessage("  RFArea = Europe");
                                     break;
-                                case (int)4:
+                                case 4:
                                     appendReaderParamMessage("  RFArea = USA");
                                     break;
                                 default:
@@ -553,27 +550,25 @@ namespace RfidDemo.SubForm
                         }
                     }
                     break;
-                case (byte)0x8E:
+                case 0x8E:
                     if (result[2].Equals("1"))
                     {
                         if (getParamIndex == 19)
                         {
                             // RFLink
-                            byte rfLinkStyle = byte.Parse(result[3]);
-                            int RfLinkFlag = rfLinkStyle;
                             // An unknown link code prints no line, but the step still advances.
-                            switch ((int)RfLinkFlag)
+                            switch (byte.Parse(result[3]))
                             {
-                                case (int)0:
+                                case 0:
                                     appendReaderParamMessage("  RFLink = DSB_ASK / FM0 / 40KHZ");
                                     break;
-                                case (int)1:
+                                case 1:
                                     appendReaderParamMessage("  RFLink = PR _ASK / Miller4 / 250KHZ");
                                     break;
-                                case (int)2:
+                                case 2:
                                     appendReaderParamMessage("  RFLink = PR _ASK / Miller4 / 300KHZ");
                                     break;
-                                case (int)3:
+                                case 3:
                                     appendReaderParamMessage("  RFLink = DSB_ASK / FM0 / 400KHZ");
                                     break;
                                 default:
@@ -583,7 +578,7 @@ namespace RfidDemo.SubForm
                         }
                     }
                     break;
-                case (byte)0x94:
+                case 0x94:
                     if (result[2].Equals("1"))
                     {
                         if (getParamIndex == 20)
@@ -608,7 +603,7 @@ namespace RfidDemo.SubForm
                         }
                     }
                     break;
-                case (byte)0x8D:
+                case 0x8D:
                     if (result[2].Equals("1"))
                     {
                         if (getParamIndex == 21)
@@ -618,15 +613,15 @@ namespace RfidDemo.SubForm
                         }
                     }
                     break;
-                case (byte)0x95:
+                case 0x95:
                     // In this reply the status fields are hex strings. The timeouts are printed
                     // only at step 22, when status3 is 0x00 and status4 is 0x01.
                     byte status3 = Convert.ToByte(result[2], 16);
                     byte status4 = Convert.ToByte(result[3], 16);
                     switch (status3)
                     {
-                        case (byte)0x00:
-                            if (status4 == (byte)0x01 && getParamIndex == 22)
+                        case 0x00:
+                            if (status4 == 0x01 && getParamIndex == 22)
                             {
                                 appendReaderParamMessage("  ReadOutTime = " + result[4]);
                                 appendReaderParamMessage("  WriteOutTime = " + result[5]);
@@ -638,7 +633,7 @@ namespace RfidDemo.SubForm
                     }
                     break;
                 //  Android数据分析                
-                case (byte)0xC0:
+                case 0xC0:
                     androidDataAnalysis(result);
                     break;
             }
@@ -653,18 +648,18 @@ namespace RfidDemo.SubForm
             byte cmdType = Convert.ToByte(result[2], 16);
             byte status = Convert.ToByte(result[3], 16);
             // A failed Wi-Fi read is let through too: a reader without Wi-Fi answers that way.
-            if (status == (byte)0x80 && (result[4] == "1" || cmdType == (byte)0xA2))
+            if (status == 0x80 && (result[4] == "1" || cmdType == 0xA2))
             {
                 switch (cmdType)
                 {
-                    case (byte)0x04:
+                    case 0x04:
                         if (getParamIndex == 2)
                         {
                             appendReaderParamMessage("  ReaderVersion = R" + result[5]);
                             increasParamIndex();
                         }
                         break;
-                    case (byte)0x05:
+                    case 0x05:
                         // The same work-mode reply serves two purposes. At step 6 it is printed.
                         // At any other index it is taken as the preliminary read from
                         // startGetReaderParamsPre.
@@ -719,7 +714,7 @@ namespace RfidDemo.SubForm
                             if (isAutoMode)
                             {
                                 //  工作模式为自动模式 先停止读卡再获取设备参数
-                                main.ReaderControllor.SetAmWorkMode(ControlDevice.reader, (byte)0x00, readBuzzerState, writeBuzzerState);
+                                main.ReaderControllor.SetAmWorkMode(ControlDevice.reader, 0x00, readBuzzerState, writeBuzzerState);
                             }
                             else
                             {
@@ -735,7 +730,7 @@ namespace RfidDemo.SubForm
                             }
                         }
                         break;
-                    case (byte)0x06:
+                    case 0x06:
                         // Step 7 reads the DHCP flag from result[5]. Step 11 reads the HeartBeat
                         // flag from result[6] of the same reply.
                         if (getParamIndex == 7)
@@ -766,7 +761,7 @@ namespace RfidDemo.SubForm
                         }
 
                         break;
-                    case (byte)0x08:
+                    case 0x08:
                         if (getParamIndex == 13)
                         {
                             if (result[5] == "") appendReaderParamMessage("  ScanHttpUrl = (Not Set)");
@@ -776,7 +771,7 @@ namespace RfidDemo.SubForm
                             increasParamIndex();
                         }
                         break;
-                    case (byte)0x09:
+                    case 0x09:
                         switch (getParamIndex)
                         {
                             case 10:
@@ -796,7 +791,7 @@ namespace RfidDemo.SubForm
                                 break;
                         }
                         break;
-                    case (byte)0x07:
+                    case 0x07:
                         switch (getParamIndex)
                         {
                             case 1:
@@ -816,7 +811,7 @@ namespace RfidDemo.SubForm
                                 break;
                         }
                         break;
-                    case (byte)0xA2:
+                    case 0xA2:
                         if (getParamIndex == 9)
                         {
                             // When the success field is not "1", both Wi-Fi lines are still
@@ -833,17 +828,17 @@ namespace RfidDemo.SubForm
                             increasParamIndex();
                         }
                         break;
-                    case (byte)0xA0:
+                    case 0xA0:
                         break;
                     default:
                         break;
                 }
             }
-            else if(status == (byte)0x81 && result[4] == "1")
+            else if(status == 0x81 && result[4] == "1")
             {
                 switch (cmdType)
                 {
-                    case (byte)0x05:
+                    case 0x05:
                         // A confirmation of the work-mode write counts only during the preliminary
                         // step. That is index 1 with the first flag still set.
                         if (getParamIndex == 1)
@@ -880,14 +875,11 @@ namespace RfidDemo.SubForm
             {                
                 this.Invoke(new Action(() =>
                 {                    
-                    String dataView = content;
-                    dataView += Environment.NewLine;
-
                     // The caret is moved to the end before appending so the new text lands at the
                     // bottom, and the view then scrolls to show it.
                     rTB_ReaderParamMessage.SelectionStart = rTB_ReaderParamMessage.TextLength;
                     rTB_ReaderParamMessage.SelectionLength = 0;
-                    rTB_ReaderParamMessage.AppendText(dataView);
+                    rTB_ReaderParamMessage.AppendText(content + Environment.NewLine);
                     rTB_ReaderParamMessage.Select(rTB_ReaderParamMessage.TextLength, 0);
                     rTB_ReaderParamMessage.ScrollToCaret();
                 }));
