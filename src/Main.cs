@@ -71,7 +71,6 @@ namespace RfidDemo
             ExcelPackage.LicenseContext = LicenseContext.NonCommercial;
 
             //取消线程中对界面安全调用
-            Control.CheckForIllegalCrossThreadCalls = false;
             // With this flag off, background socket and UDP callbacks such as ShowData and
             // recvDataHandle could update controls directly; those that change the reader list
             // run on the UI thread through Invoke, so they never race its timers.
@@ -717,9 +716,9 @@ namespace RfidDemo
             switch (cmd)
             {
 
-                case 0x17://单步盘存的返回
-                case 0x79://连续盘点完成后反馈命令结束
-                case 0x97://连续盘存
+                case Command.AsyncSendTagsMessage://单步盘存的返回
+                case Command.MultiPasswordPolling://连续盘点完成后反馈命令结束
+                case Command.MultiplePolling://连续盘存
                     // Set by inventory replies and cleared each second by
                     // timer_CheckMultiTagState, so it stays true only while inventory data keeps
                     // arriving.
@@ -734,9 +733,9 @@ namespace RfidDemo
                         tagGridForm.rfidDataAnalysis(cmd, result);
                     break;
 
-                case 0x80:
-                case 0x8c:
-                case 0x90:
+                case Command.SetPower:
+                case Command.GetPower:
+                case Command.GetWorkAnt:
                     if (tagGridForm != null)
                         tagGridForm.rfidDataAnalysis(cmd, result);
                     if (tagProgrammerForm != null)
@@ -759,22 +758,22 @@ namespace RfidDemo
                     break;
 
                 //0713-V1.0.3-2：将Tag Programmer和Restore页面的公共方法仅放在tag grid 页面
-                case 0x82:
-                case 0x83:
-                case 0x84:
-                case 0x85:
-                case 0x86:
-                case 0x87:
-                case 0x89:
+                case Command.SetWorkAnt:
+                case Command.SetRfArea:
+                case Command.G2WriteData:
+                case Command.G2WriteEPC:
+                case Command.G2Lock:
+                case Command.G2Select:
+                case Command.G2ReadData:
                 case 0x8d:
                 case 0x8e:
-                case 0x91:
-                case 0x92:
+                case Command.GetRfArea:
+                case Command.G2Kill:
                 case 0x94:
-                case 0x9f:
-                case 0xa0:
-                case 0xe2:
-                case 0xe3:
+                case Command.SetWorkTime:
+                case Command.GetWorkTime:
+                case Command.SetEpcAndTid:
+                case Command.GetEpcAndTid:
                     if (tagGridForm != null)
                         tagGridForm.rfidDataAnalysis(cmd, result);
                     break;

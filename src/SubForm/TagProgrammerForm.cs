@@ -99,7 +99,7 @@ namespace RfidDemo.SubForm
                 bool ok = result[2] == "1";
                 switch (cmd)
                 {
-                    case 0x8C:
+                    case Command.GetPower:
                         if (ok)
                         {
                             tB_Power_Ant1.Text = result[5];
@@ -109,7 +109,7 @@ namespace RfidDemo.SubForm
                         }
                         report(ok, "Get Power");
                         break;
-                    case 0x80:
+                    case Command.SetPower:
                         report(ok, "Set Power");
                         break;
                     case 0x95:
