@@ -13,13 +13,12 @@ namespace RfidDemo
 
         public static string getReaderMessage()
         {
-            // This local hides the static socket field of the same name.
-            string reader = "";
+            string address = "";
             // Network listening takes precedence over serial; if neither mode is active, the
             // message ends at "@" with no address.
-            if (DemoConfig.isStartListen) reader = devIp;
-            else if (DemoConfig.isStartCom) reader = devCom;
-            return "Connected Device@" + reader;
+            if (DemoConfig.isStartListen) address = devIp;
+            else if (DemoConfig.isStartCom) address = devCom;
+            return "Connected Device@" + address;
         }
     }
 }

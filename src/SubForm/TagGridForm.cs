@@ -206,7 +206,7 @@ namespace RfidDemo.SubForm{
                 ushort time3 = ushort.Parse(this.tB_WorkTime_Ant3.Text);
                 ushort time4 = ushort.Parse(this.tB_WorkTime_Ant4.Text);
                 ushort time5 = ushort.Parse(this.tB_WaitTime.Text);
-                string res = main.ReaderControllor.SetWorkTime(ControlDevice.reader, time1, time2, time3, time4, time5);
+                main.ReaderControllor.SetWorkTime(ControlDevice.reader, time1, time2, time3, time4, time5);
             }
             catch (Exception ex) 
             {
@@ -610,8 +610,8 @@ namespace RfidDemo.SubForm{
                 // TID combination is new. For example, one tag read 5 times gives Count 5 and Sum
                 // 1.
                 label_Count.Text = (int.Parse(label_Count.Text) + 1).ToString();
-                bool b = tagsListView.checkTagCountExist(epc, devId, tid);
-                if (!b){
+                bool isExist = tagsListView.checkTagCountExist(epc, devId, tid);
+                if (!isExist){
                     label_Sum.Text = (int.Parse(label_Sum.Text) + 1).ToString();
                     tagsListView.add(ant, epc, pc, rssi, devId, userdata, tid, current_verify_time);
                 }

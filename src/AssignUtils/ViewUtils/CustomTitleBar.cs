@@ -146,7 +146,7 @@ namespace RfidDemo.AssignUtils.ViewUtils
             if (btnMinimize != null && btnClose != null)
             {
                 // Position buttons to the right of the title bar
-                btnMinimize.Location = new Point(Width - 50 * 2, 10);
+                btnMinimize.Location = new Point(Width - TitleBarHeight * 2, 10);
                 btnClose.Location = new Point(Width - TitleBarHeight, 10);
             }
         }
